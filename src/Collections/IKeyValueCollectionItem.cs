@@ -1,0 +1,7 @@
+namespace VeldaTec.Framework.Collections
+{
+    public interface IKeyValueCollectionItem
+    {
+        object Key { get; set; }
+    }
+}
