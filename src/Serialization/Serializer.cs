@@ -45,7 +45,7 @@ namespace VeldaTec.Framework.Serialization
             MemoryStream ms = new MemoryStream();
             BinaryFormatter serializer = new BinaryFormatter();
             serializer.Serialize(ms, o);
-            byte[] bs = ms.GetBuffer();
+            byte[] bs = ms.ToArray();
             ms.Close();
 
             return bs;
