@@ -68,10 +68,10 @@ namespace VeldaTec.Framework.Tests
         }
 
         [Fact]
-        public void ConverterMapsEnumValuesAndNamePositions()
+        public void ConverterMapsEnumValuesBothWays()
         {
             Assert.Equal(Level.Middle, Converter.ToEnum<Level>(20));
-            Assert.Equal(2, Converter.ToInt32(Level.High));
+            Assert.Equal(40, Converter.ToInt32(Level.High));
         }
 
         [Fact]

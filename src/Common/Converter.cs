@@ -11,22 +11,7 @@ namespace VeldaTec.Framework.Common
 
         public static int ToInt32<T>(T value)
         {
-            int r = 0;
-            string str = value.ToString();
-            string n;
-            
-            string[] names = Enum.GetNames(typeof(T));
-            for (int i = 0; i < names.Length; i++)
-            {
-                n = names[i];
-                if (0 == string.Compare(n, str))
-                {
-                    break;
-                }
-                r++;
-            }
-
-            return r;
+            return Convert.ToInt32(value);
         }
     }
 }
