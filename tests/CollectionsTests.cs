@@ -43,6 +43,11 @@ namespace VeldaTec.Framework.Tests
             Assert.Null(items["e"]);
             Assert.Null(items["f"]);
             Assert.Same(b, items["b"]);
+
+            items.RemoveAll(item => item == b);
+            Assert.Null(items["b"]);
+            items.Clear();
+            Assert.Null(items["c"]);
         }
     }
 }

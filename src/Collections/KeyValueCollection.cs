@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.Collections;
 
@@ -63,6 +64,18 @@ namespace VeldaTec.Framework.Collections
             }
             base.RemoveRange(index, count);
             RemoveFromHashtable(collection);
+        }
+
+        public int RemoveAll(Predicate<T> match)
+        {
+            RemoveFromHashtable(FindAll(match));
+            return base.RemoveAll(match);
+        }
+
+        public void Clear()
+        {
+            base.Clear();
+            _hashtable.Clear();
         }
 
         protected void AddToHashtable(T item)
