@@ -18,6 +18,7 @@ namespace VeldaTec.Framework.Tests
         public XmlFont Font;
         public XmlImage Image;
         public XmlImage NoImage;
+        public XmlPen NoPen;
     }
 
     public class SerializationTests : IDisposable
@@ -89,6 +90,7 @@ namespace VeldaTec.Framework.Tests
             Assert.Equal(Color.Blue.ToArgb(), readImage.GetPixel(1, 1).ToArgb());
             Assert.Equal(bitmap.GetPixel(0, 0).ToArgb(), readImage.GetPixel(0, 0).ToArgb());
             Assert.Null(read.NoImage.ToImage());
+            Assert.Equal(0, read.NoPen.ToPen().Color.ToArgb());
         }
     }
 }

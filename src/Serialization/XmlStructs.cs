@@ -1,5 +1,6 @@
 using System.Drawing;
 using System.Drawing.Drawing2D;
+using System.Drawing.Imaging;
 using System.Xml.Serialization;
 
 namespace VeldaTec.Framework.Serialization
@@ -30,7 +31,8 @@ namespace VeldaTec.Framework.Serialization
 
         public Pen ToPen()
         {
-            Pen pen = new Pen(Brush.ToBrush());
+            Brush brush = Brush.ToBrush();
+            Pen pen = brush != null ? new Pen(brush) : new Pen(Color.ToColor());
             pen.Color = Color.ToColor();
             pen.Width = Width;
             pen.DashStyle = DashStyle;
@@ -138,7 +140,7 @@ namespace VeldaTec.Framework.Serialization
             if (image == null)
                 return;
             System.IO.MemoryStream stream = new System.IO.MemoryStream();
-            image.Save(stream, image.RawFormat);
+            image.Save(stream, image.RawFormat.Equals(ImageFormat.MemoryBmp) ? ImageFormat.Png : image.RawFormat);
             this.ByteArray = stream.ToArray();
         }
 
