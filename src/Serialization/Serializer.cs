@@ -25,19 +25,21 @@ namespace VeldaTec.Framework.Serialization
         public static void XmlSerialize(object o, string fileName)
         {
             XmlSerializer serializer = new XmlSerializer(o.GetType());
-            FileStream fs = File.Open(fileName, FileMode.Create);
-            serializer.Serialize(fs, o);
-            fs.Close();
+            using (FileStream fs = File.Open(fileName, FileMode.Create))
+            {
+                serializer.Serialize(fs, o);
+            }
         }
 
         public static T XmlDeserialize<T>(string fileName)
         {
             XmlSerializer serializer = new XmlSerializer(typeof(T));
-            FileStream fs = File.Open(fileName, FileMode.Open);
-            T o = (T)serializer.Deserialize(fs);
-            fs.Close();
+            using (FileStream fs = File.Open(fileName, FileMode.Open))
+            {
+                T o = (T)serializer.Deserialize(fs);
 
-            return o;
+                return o;
+            }
         }
 
         public static byte[] BinarySerialize(object o)
@@ -53,10 +55,11 @@ namespace VeldaTec.Framework.Serialization
 
         public static void BinarySerialize(object o, string fileName)
         {
-             FileStream fs = File.Open(fileName, FileMode.Create);
-            BinaryFormatter serializer = new BinaryFormatter();
-            serializer.Serialize(fs, o);
-            fs.Close();
+            using (FileStream fs = File.Open(fileName, FileMode.Create))
+            {
+                BinaryFormatter serializer = new BinaryFormatter();
+                serializer.Serialize(fs, o);
+            }
         }
 
         public static T BinaryDeserialize<T>(byte[] bytes)
@@ -74,12 +77,13 @@ namespace VeldaTec.Framework.Serialization
         public static T BinaryDeserialize<T>(string fileName)
         {
             
-            FileStream fs = File.Open(fileName, FileMode.Open);
-            BinaryFormatter serializer = new BinaryFormatter();
-            T o = (T)serializer.Deserialize(fs);
-            fs.Close();
+            using (FileStream fs = File.Open(fileName, FileMode.Open))
+            {
+                BinaryFormatter serializer = new BinaryFormatter();
+                T o = (T)serializer.Deserialize(fs);
 
-            return o;
+                return o;
+            }
         }
     }
 }
