@@ -22,9 +22,7 @@ namespace VeldaTec.Framework.Common
             {
                 if (defaultPath == string.Empty)
                 {
-                    string path = string.Empty;
-                    path = string.Format("{0}\\App.Config", Application.StartupPath);
-                    defaultPath = path;
+                    defaultPath = string.Format("{0}\\App.Config", Application.StartupPath);
                 }
                 return defaultPath;
             }

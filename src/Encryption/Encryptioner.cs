@@ -62,7 +62,6 @@ namespace VeldaTec.Framework.Encryption
             byte[] keys = Encoding.ASCII.GetBytes(key);
             byte[] ivs = Encoding.ASCII.GetBytes(iv);
             DESCryptoServiceProvider des = new DESCryptoServiceProvider();
-            int keysize = des.KeySize;
             MemoryStream msmStream = new MemoryStream();
             CryptoStream csmStream = new CryptoStream(msmStream, des.CreateEncryptor(keys, ivs), CryptoStreamMode.Write);
             StreamWriter smWriter = new StreamWriter(csmStream);

@@ -52,8 +52,7 @@ namespace VeldaTec.Framework.Reflection
 
         public T CreateInstance<T>()
         {
-            T r = (T)Activator.CreateInstance(_type);
-            return r;
+            return (T)Activator.CreateInstance(_type);
         }
 
         public void SetPropertyValue(Object target, string propertyName, Object value)

@@ -36,9 +36,7 @@ namespace VeldaTec.Framework.Serialization
             XmlSerializer serializer = new XmlSerializer(typeof(T));
             using (FileStream fs = File.Open(fileName, FileMode.Open))
             {
-                T o = (T)serializer.Deserialize(fs);
-
-                return o;
+                return (T)serializer.Deserialize(fs);
             }
         }
 
@@ -80,9 +78,7 @@ namespace VeldaTec.Framework.Serialization
             using (FileStream fs = File.Open(fileName, FileMode.Open))
             {
                 BinaryFormatter serializer = new BinaryFormatter();
-                T o = (T)serializer.Deserialize(fs);
-
-                return o;
+                return (T)serializer.Deserialize(fs);
             }
         }
     }

@@ -125,8 +125,7 @@ namespace VeldaTec.Framework.Serialization
 
         public Font ToFont()
         {
-            Font font = new Font(FamilyName, Size, Style, Unit, GDICharSet, GDIVerticalFont);
-            return font;
+            return new Font(FamilyName, Size, Style, Unit, GDICharSet, GDIVerticalFont);
         }
     }
 
@@ -149,9 +148,8 @@ namespace VeldaTec.Framework.Serialization
             if (this.ByteArray == null)
                 return null;
             System.IO.MemoryStream stream = new System.IO.MemoryStream(this.ByteArray);
-            Image img = Image.FromStream(stream);
 
-            return img;
+            return Image.FromStream(stream);
         }
     }
 }
