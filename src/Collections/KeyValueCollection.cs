@@ -42,9 +42,9 @@ namespace VeldaTec.Framework.Collections
 
         public bool Remove(T item)
         {
-            bool flag = base.Remove(item);
+            bool removed = base.Remove(item);
             _hashtable.Remove(item.Key);
-            return flag;
+            return removed;
         }
 
         public void RemoveAt(int index)
